@@ -1,0 +1,62 @@
+using UnityEngine;
+
+/// <summary>
+/// Draws a line from the player to point 1 only while that point is off screen and at least 500
+/// units from the player.
+/// </summary>
+public class DrawLines : MonoBehaviour {
+    [SerializeField] private GameObject lineGeneratorPrefab = null;
+    [SerializeField] private Transform player =null;
+
+	private LineRenderer lRend = null;
+	private Vector3 offset;
+
+    void Start()
+    {
+        GameObject cld = Instantiate(lineGeneratorPrefab) as GameObject;
+        lRend = cld.GetComponent<LineRenderer>();
+		offset = new Vector3(player.transform.position.x,player.transform.position.y +3,player.transform.position.z);
+    }
+
+
+	/// <summary>
+	/// Index 1 is the target end, and index 0 is moved to the player each frame while the line is
+	/// shown.
+	/// </summary>
+	public void setPoint2(Vector3 clientPosition) {
+		lRend.SetPosition(1,clientPosition);
+	}
+
+    void Update()
+    {
+			// Despite the name this holds screen pixels, so it is checked against Screen.width and
+			// Screen.height. z is depth in front of the camera.
+			Vector3 viewportpoint = Camera.main.WorldToScreenPoint(lRend.GetPosition(1));
+//          if on screen (x = 0-1 viewpoint, y = 0-1 and z inside the screen("-" outside)
+        if (viewportpoint.z>0 &&  viewportpoint.x>0 && viewportpoint.x <Screen.width && viewportpoint.y >0 && viewportpoint.y<Screen.height) {
+			lRend.enabled = false;
+        } else
+        {
+//          if behing the camera than we want the point infront of it
+            if (viewportpoint.z < 0) {
+                // A point behind the camera is mirrored so its direction reads as if it were in
+                // front.
+                viewportpoint *= -1;
+            }
+
+//          tranform the x and y to makes sure there within the screen space 
+            Vector3 v3_center = new Vector3(Screen.width, Screen.height, 0) / 2;
+            viewportpoint -= v3_center;
+
+			float angle = Mathf.Atan2(viewportpoint.y,viewportpoint.x);
+
+			if (Vector3.Distance(player.transform.position,lRend.GetPosition(1)) < 500) {
+				lRend.enabled = false;
+				return;
+			}
+
+lRend.SetPosition (0, player.transform.position);
+				lRend.enabled = true;
+        }
+    }
+}
