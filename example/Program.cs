@@ -65,9 +65,16 @@ public static class Game {
 			screen.AppendLine($"  pointer: {(Vector2)pointer.img.transform.position}");
 		if (Object.FindObjectOfType<LineRenderer>() is LineRenderer line)
 			screen.AppendLine("  line: " + (line.enabled ? $"{line.GetPosition(0)} to {line.GetPosition(1)}" : "not drawn"));
+		if (GameObject.FindGameObjectsWithTag("landingPad") is GameObject[] pads && pads.Length > 0)
+			screen.AppendLine("  roofs: " + string.Join(", ", pads.Select(p => p.name + " " + Colour(p.GetComponent<Renderer>().material.color))));
+		foreach (var beam in GameObject.FindGameObjectsWithTag("Beam"))
+			screen.AppendLine($"  beam at {beam.transform.position}");
 		foreach (var light in Object.FindObjectsOfType<Light>())
 			screen.AppendLine($"  light {light.name}: {light.intensity:F2}");
 		screen.Append("  sounds: " + string.Join(", ", Object.FindObjectsOfType<AudioSource>().Where(s => s.isPlaying).Select(s => s.clip.name)));
 		return screen.ToString();
 	}
+
+	static string Colour(Color c) =>
+		c == Color.red ? "red" : c == Color.blue ? "blue" : c == Color.yellow ? "yellow" : c == Color.white ? "white" : c.ToString();
 }
