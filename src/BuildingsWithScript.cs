@@ -80,7 +80,7 @@ public class BuildingsWithScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-
+		DrawBuilding ();
 	}
 
 	/// <summary>

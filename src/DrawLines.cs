@@ -29,6 +29,7 @@ public class DrawLines : MonoBehaviour {
 
     void Update()
     {
+			setPoint2(FindObjectOfType<GameController>().getLanding_Pad().transform.position);
 			// Despite the name this holds screen pixels, so it is checked against Screen.width and
 			// Screen.height. z is depth in front of the camera.
 			Vector3 viewportpoint = Camera.main.WorldToScreenPoint(lRend.GetPosition(1));

@@ -96,6 +96,7 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	public void clientExited() {
 		increase_Reputation_Points (1000);
+		FindObjectOfType<PlayerController> ().setClientIn (false);
 		FindObjectOfType<PlayerController> ().messageBox_TMP_toast ("Thanks for the ride", 5.0f);
 		Destroy (client);
 	}
@@ -215,8 +216,8 @@ public class GameController : MonoBehaviour {
 			do {
 				randomize = Random.Range (0, landingPads.Length);
 			} while (randomize == landingPad_value);
-			return randomize;
 		}
+		landingPad_value = randomize;
 		return randomize;
 	}
 

@@ -40,8 +40,9 @@ public class PauseMenu : MonoBehaviour {
 	}
 
 	public void RestartGame() {
-		// Restore timeScale before loading, since it persists across scene loads.
+		// Restore timeScale and the pause flag before loading, since both persist across scene loads.
 		Time.timeScale = 1f;
+		GameIsPaused = false;
 		Debug.Log ("Restarting Game");
 		SceneManager.LoadScene ("Pacem2019");
 	}

@@ -70,7 +70,6 @@ public class SkeletonWalking : MonoBehaviour
                         FindObjectOfType<GameController>().clientEntered(true);
                         FindObjectOfType<GameController>().setClient(this.gameObject);
                         FindObjectOfType<AudioManager>().Play("DoorOpen");
-                        FindObjectOfType<GameController>().clientEntered(true);
                         walkTowardPlayer = false;
                         noMovement = true;
                         this.gameObject.SetActive(false);
