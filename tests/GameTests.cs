@@ -9,8 +9,9 @@ public class GameTests : Play {
 	public void Fly_KeysDriveSpeedLiftAndHeading_AndTheHudAndCameraFollow() {
 		Run("E 120");
 		Assert.Equal("speed: 146 m/s", Text("speed_indicator"));
-		Assert.Equal(146.8f, GameObject.Find("Speed_Slider").GetComponent<Slider>().value, 1);
-		Assert.Equal(Color.Lerp(Color.blue, Color.green, GameObject.Find("Speed_Slider").GetComponent<Slider>().value / 1500), GameObject.Find("Speed_Fill").GetComponent<Image>().color);
+		float slider = GameObject.Find("Speed_Slider").GetComponent<Slider>().value;
+		Assert.Equal(146.8f, slider, 1);
+		Assert.Equal(Color.Lerp(Color.blue, Color.green, slider / 1500), GameObject.Find("Speed_Fill").GetComponent<Image>().color);
 		Run("Q 40");
 		Assert.Equal("speed: 0 m/s", Text("speed_indicator"));
 		Run("W+DownArrow 60");
@@ -27,7 +28,7 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void Power_HoveringDrainsIt_MovingUnder97Falls_AndTabBoostsWhileSpendingIt() {
+	public void Power_HoveringDrainsIt_MovingUnder97FallsAndRecovers_TabBoosts() {
 		Run("- 250");
 		Assert.Equal("96", Text("powerIndicator"));
 		Assert.Equal("Time to move! Fusion need movement", Text("messageBox"));

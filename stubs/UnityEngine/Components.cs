@@ -89,7 +89,6 @@ namespace UnityEngine {
 	public class Animator : Behaviour {
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void SetBool(string name, bool value) => bools[name] = value;
-		public bool GetBool(string name) => bools.TryGetValue(name, out bool b) && b;
 	}
 
 	public class AudioClip : Object {

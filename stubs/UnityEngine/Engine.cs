@@ -258,7 +258,10 @@ namespace UnityEngine {
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders[i], b = colliders[j];
-					if (!a.bounds.Intersects(b.bounds) || !now.Add((a, b)) || touching.Contains((a, b)))
+					if (!a.bounds.Intersects(b.bounds))
+						continue;
+					now.Add((a, b));
+					if (touching.Contains((a, b)))
 						continue;
 					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
 					if ((a.isTrigger || b.isTrigger) && (ra != null || rb != null)) {
