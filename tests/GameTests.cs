@@ -115,8 +115,7 @@ public class GameTests : Play {
 		Controls.setReputation_Points(1000);
 		Run("W+DownArrow");
 		GameObject ship = Player;
-		ship.transform.position = new Vector3(0, 300, 4650);
-		Run("E 150");
+		CrashIntoATower();
 		Assert.Equal("Behind Camera", Enabled.name);
 		Assert.False(Playing("ShipSound"));
 		Assert.True(Playing("Crash"));
@@ -129,8 +128,7 @@ public class GameTests : Play {
 
 	[Fact]
 	public void Effect_XRemovesTheExplosion() {
-		Player.transform.position = new Vector3(0, 300, 4650);
-		Run("E 150");
+		CrashIntoATower();
 		Assert.NotNull(GameObject.Find("Exploson1(Clone)"));
 		Run("X");
 		Assert.Null(GameObject.Find("Exploson1(Clone)"));

@@ -38,6 +38,12 @@ public abstract class Play {
 			Host.Frame(KeyCode.S, KeyCode.UpArrow);
 	}
 
+	/// <summary>Speeds up from 140 in front of the Ember tower, so it hits at over 50.</summary>
+	protected static void CrashIntoATower() {
+		Player.transform.position = new Vector3(0, 300, 4650);
+		Run("E 150");
+	}
+
 	/// <summary>Lands on the yellow pad and waits for the client to walk over and board.</summary>
 	protected static void Board() {
 		LandOn(Pads(Color.yellow).Single());

@@ -12,9 +12,9 @@ namespace UnityEngine {
 		public Vector3 velocity;
 	}
 
-	public class Collider : Component {
+	public abstract class Collider : Component {
 		public bool enabled = true, isTrigger;
-		public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
+		public abstract Bounds bounds { get; }
 		public Rigidbody attachedRigidbody {
 			get {
 				for (Transform t = transform; t != null; t = t.parent)

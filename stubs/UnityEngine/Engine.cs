@@ -24,7 +24,7 @@ namespace UnityEngine {
 		static readonly List<(Object obj, float at)> doomed = new List<(Object, float)>();
 		static readonly List<MonoBehaviour> toAwake = new List<MonoBehaviour>();
 		static readonly HashSet<string> logged = new HashSet<string>();
-		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static bool loading;
 
 		/// <summary>Marks go as a prefab, kept out of the scene, and registers it as a Resource under path.</summary>
@@ -53,7 +53,7 @@ namespace UnityEngine {
 					else
 						Kill(g);
 				}
-			touching.Clear();
+			Physics.touching.Clear();
 			logged.Clear();
 			activeScene = name;
 			loading = true;
@@ -78,7 +78,7 @@ namespace UnityEngine {
 			}
 			if (Time.timeScale > 0) {
 				Running().ForEach(b => Send(b, "FixedUpdate"));
-				Physics.Step(ref touching);
+				Physics.Step();
 			}
 			Running().ForEach(b => Send(b, "Update"));
 			foreach (var call in invokes.Where(i => i.at <= Time.time).ToList()) {
@@ -116,7 +116,8 @@ namespace UnityEngine {
 
 		/// <summary>Calls the script's method of that name, if it has one; an exception is logged and the loop goes on.</summary>
 		internal static void Send(MonoBehaviour b, string message, params object[] args) {
-			MethodInfo method = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (!methods.TryGetValue((b.GetType(), message), out MethodInfo method))
+				methods[(b.GetType(), message)] = method = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (method == null)
 				return;
 			try {
@@ -236,6 +237,7 @@ namespace UnityEngine {
 
 	public static class Physics {
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		/// <summary>Rays are not cast in this stand-in: it reports no hit.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) {
@@ -248,7 +250,7 @@ namespace UnityEngine {
 		/// of boxes that starts to overlap, where Unity would: a trigger pair needs a Rigidbody on one side, a
 		/// collision a non-kinematic one.
 		/// </summary>
-		internal static void Step(ref HashSet<(Collider, Collider)> touching) {
+		internal static void Step() {
 			foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody>().Where(b => !b.isKinematic && b.useGravity)) {
 				body.velocity = (body.velocity + gravity * Time.deltaTime) * Mathf.Clamp01(1 - body.drag * Time.deltaTime);
 				body.transform.position += body.velocity * Time.deltaTime;
