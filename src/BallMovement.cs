@@ -18,19 +18,18 @@ public class BallMovement : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // Moves left at moveSpeed units per second.
-        newPosition = new Vector3(-1, 0, 0) * (moveSpeed * Time.deltaTime);
+        // Moves along computerDirection (left at first) at moveSpeed units per second.
+        newPosition = computerDirection * (moveSpeed * Time.deltaTime);
         newPosition = transform.position + newPosition;
         // The clamp keeps x within 20 to 126 before the position is written.
         newPosition.x = Mathf.Clamp(newPosition.x, 20, 126);
-        transform.position = newPosition;
 
-        if (newPosition.x > 126)
+        if (newPosition.x >= 126)
         {
             newPosition.x = 126;
             computerDirection.x *= -1;
-		} else if (newPosition.x < 20) {
-			newPosition.x = -20;
+		} else if (newPosition.x <= 20) {
+			newPosition.x = 20;
 			computerDirection.x *= -1;
 		}
 
@@ -41,6 +40,7 @@ public class BallMovement : MonoBehaviour {
 			newPosition.y = 900;
 			computerDirection.x *= 1;
         }
+        transform.position = newPosition;
 
 
 

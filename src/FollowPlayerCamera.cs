@@ -6,7 +6,7 @@ public class FollowPlayerCamera : MonoBehaviour {
 	Vector3 offset;
 
 	void Start() {
-		offset = new Vector3(plane.transform.transform.position.x + 0.0f, plane.transform.transform.position.y,  plane.transform.position.z + 2.2f);
+		offset = new Vector3(0.0f, 0.0f, 2.2f);
 		Debug.Log ("offset start is: " + transform.position);
 	}
  

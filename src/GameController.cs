@@ -26,7 +26,7 @@ public class GameController : MonoBehaviour {
 	void Start() {
 		Debug.Log ("GameController started");
 		// Replaces any inspector value with the object named Customer_Coordinates_txt.
-		coordinates_customer_TMP = GameObject.Find ("Customer_Coordinates_txt").GetComponent<TextMeshProUGUI>();
+		coordinates_customer_TMP = GameObject.Find ("Customer_Coordinates_txt")?.GetComponent<TextMeshProUGUI>();
 		if (coordinates_customer_TMP == null) {
 			Debug.Log ("coordinates_customer textmeshprougui is no longer available or it is null!!!!!!!!!!!!!!!!!!!!!!");
 		}
@@ -107,8 +107,8 @@ public class GameController : MonoBehaviour {
 
 	bool createClient(GameObject landingPad) {
 		GameObject p_client = Resources.Load ("Client/Skeleton") as GameObject;
-		p_client.name = "Client";
 		if (landingPad != null && p_client != null) {
+			p_client.name = "Client";
 			Vector3 lpbsize = landingPad.GetComponent<Renderer> ().bounds.size;
 
 			Debug.Log ("YEEEE something works!: " + lpbsize.y);
@@ -123,6 +123,7 @@ public class GameController : MonoBehaviour {
 			GameObject go_client_beam = Resources.Load ("Client_Beam") as GameObject;
 			// Pad y plus half its bounds height, e.g. a pad at y 500 with height 20 gives 510.
 			GameObject clientInstance = Instantiate (p_client, new Vector3 (landingPad.transform.position.x, landingPad.transform.position.y + lpbsize.y /2, landingPad.transform.position.z), Quaternion.identity);
+			clientInstance.transform.parent = landingPad.transform;
 			// The beam is placed 320 units (10 times 32) above the pad position.
 			Instantiate (go_client_beam, new Vector3 (landingPad.transform.position.x, landingPad.transform.position.y + 10 * 32, landingPad.transform.position.z), Quaternion.identity);
 			Debug.Log ("Client created? " + (p_client != null));

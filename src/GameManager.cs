@@ -9,13 +9,12 @@ public class GameManager : MonoBehaviour {
 
 	//Do something one time like restart or crash and restart
 	public void EndGame() {
-		// Only the first call does anything, and it reloads the active scene.
+		// Only the first call does anything, and it reloads the active scene after restartDelay.
 		if (gameHasEnded == false) {
 			gameHasEnded = true;
 			Invoke ("Restart", restartDelay);
 
 			Debug.Log ("Game overiiiiiiiii");
-			Restart();
 		}
 	}
 

@@ -204,7 +204,7 @@ public class PlayerController : MonoBehaviour
                 }
                 if (power < 97f)
                 {
-                    rigidbody.isKinematic = true;
+                    rigidbody.isKinematic = false;
                     rigidbody.drag = 10f;
                     collider_gravity.attachedRigidbody.useGravity = true;
                 }
@@ -264,7 +264,7 @@ public class PlayerController : MonoBehaviour
         if (Input.GetKey(KeyCode.UpArrow))
         {
             Debug.Log("UPDOWN arrow pressed");
-            speed_Input_UP -= 5f;
+            speed_Input_UP += 5f;
             if (speed_Input_UP >= maxSpeed_Input_UP)
             {
                 speed_Input_UP = maxSpeed_Input_UP;
@@ -294,7 +294,7 @@ public class PlayerController : MonoBehaviour
 
         if (Input.GetKey(KeyCode.LeftArrow))
         {
-            speed_Input_LEFT -= 5f;
+            speed_Input_LEFT += 5f;
             if (speed_Input_LEFT >= maxSpeed_Input_LEFT)
             {
                 speed_Input_LEFT = maxSpeed_Input_LEFT;
@@ -303,7 +303,7 @@ public class PlayerController : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.RightArrow))
         {
-            speed_Input_RIGHT -= 5f;
+            speed_Input_RIGHT += 5f;
             if (speed_Input_RIGHT >= maxSpeed_Input_RIGHT)
             {
                 speed_Input_RIGHT = maxSpeed_Input_RIGHT;
@@ -407,7 +407,10 @@ public class PlayerController : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.Tab))
         {
-            speed_tmp = speed;
+            if (tabOnFirstTime)
+            {
+                speed_tmp = speed;
+            }
             if (!powerRecover)
             {
                 if (tabOnFirstTime)
@@ -578,7 +581,7 @@ public class PlayerController : MonoBehaviour
     void gameInbounds()
     {
 
-        if (!turnBack)
+        // Checked every frame, so flying back inside ends turnBack and its countdown.
         {
             //basic check for x +
             if (transform.position.x >= 25000)
@@ -611,6 +614,7 @@ public class PlayerController : MonoBehaviour
             else
             {
 
+                turnBack = false;
                 turnPanelRed(0);
                 player_Coordinates_TMP.SetText(playerPosition());
             }
@@ -620,8 +624,11 @@ public class PlayerController : MonoBehaviour
     /** Method that assigns the height for turn back player variable and change state to turn back = true!*/
     private void TurnBackOn()
     {
+        if (!turnBack)
+        {
+            turnBackTimer = 0f;
+        }
         turnBack = true;
-        turnBackTimer = 0f;
     }
     /** Method that turn the panel Image Red. closer is the Red and on the edge*/
     private void turnPanelRed(float value)
@@ -712,7 +719,7 @@ public class PlayerController : MonoBehaviour
             if (other.gameObject.tag.ToLower().Contains("landingpad"))
             {
                 Debug.Log("Landging on: " + other.gameObject.tag);
-                if (transform.rotation.z <= 10f || transform.rotation.z >= 10f)
+                if (transform.eulerAngles.z <= 10f || transform.eulerAngles.z >= 350f)
                 {
                     setLanding(true);
                     if (isClientIn())
@@ -740,7 +747,7 @@ public class PlayerController : MonoBehaviour
                 }
                 else
                 {
-                    Debug.Log("Landing angle was bad! " + transform.rotation.z);
+                    Debug.Log("Landing angle was bad! " + transform.eulerAngles.z);
                     KillPlayer(other);
                     return;
                 }
@@ -791,7 +798,7 @@ public class PlayerController : MonoBehaviour
             }
             speed = 0;
             Vector3 location = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-            Quaternion rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, transform.rotation.z);
+            Quaternion rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
             GameObject explosion = Instantiate(explosonPrefab, location, rotation);
             FindObjectOfType<AudioManager>().Play("Crash");
 

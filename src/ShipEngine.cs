@@ -66,7 +66,7 @@ public class ShipEngine : MonoBehaviour
         Physics.Raycast(sensorStartPos, Quaternion.AngleAxis(frontSensorAngle, transform.up) * transform.forward, out hit, sensorLength);
 
         //right sensor
-        sensorStartPos.x -= frontSideSensorPosition;
+        sensorStartPos.x -= 2 * frontSideSensorPosition;
         Physics.Raycast(sensorStartPos, transform.forward, out hit, sensorLength);
         Debug.DrawLine(sensorStartPos, hit.point);
         Physics.Raycast(sensorStartPos, Quaternion.AngleAxis(-frontSensorAngle, transform.up) * transform.forward, out hit, sensorLength);

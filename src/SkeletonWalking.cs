@@ -6,10 +6,7 @@ using UnityEngine;
 public class SkeletonWalking : MonoBehaviour
 {
     private GameObject player;
-    /// <summary>
-    /// Static, so every instance shares the Animator assigned by whichever Start ran last.
-    /// </summary>
-    private static Animator anim;
+    private Animator anim;
     private bool walkTowardPlayer = true;
     private bool arrivedToDestination = false;
     private bool noMovement = false;
@@ -75,8 +72,11 @@ public class SkeletonWalking : MonoBehaviour
                         this.gameObject.SetActive(false);
                         return;
                     }
-                    anim.SetBool("isIdle", true);
-                    anim.SetBool("isWalking", false);
+                    if (direction.magnitude >= 50)
+                    {
+                        anim.SetBool("isIdle", true);
+                        anim.SetBool("isWalking", false);
+                    }
                 }
             }
         } else if(arrivedToDestination == true)

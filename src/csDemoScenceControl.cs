@@ -14,7 +14,7 @@ public class csDemoScenceControl : MonoBehaviour {
         // one entry.
         i =1;
 
-        MakedObject = Instantiate(AllEffect[i-1], AllEffect[i-1].transform.position, Quaternion.identity);
+        MakedObject = Instantiate(AllEffect[i-1], AllEffect[i-1].transform.position, AllEffect[i-1].transform.rotation);
 
         Text.text = "("+i+"/"+AllEffect.Length+") "+AllEffect[i-1].name;
 	}

@@ -24,7 +24,7 @@ public class GameTests : Play {
 		Assert.Matches(@"^X: -?\d+ Z: \d+$", Text("player_Coordinates"));
 		Transform camera = Camera.main.transform;
 		Assert.Equal(Player.transform.rotation, camera.rotation);
-		Assert.Equal(400f, camera.position.y - Player.transform.position.y, 1);
+		Assert.Equal(Player.transform.position + new Vector3(0, 0, 2.2f), camera.position);
 	}
 
 	[Fact]
@@ -33,12 +33,16 @@ public class GameTests : Play {
 		Assert.Equal("96", Text("powerIndicator"));
 		Assert.Equal("Time to move! Fusion need movement", Text("messageBox"));
 		float y = Player.transform.position.y;
+		Assert.True(y < 400);
 		Run("E 60");
 		Assert.True(Player.transform.position.y < y);
 		Run("E 400");
 		Assert.True(int.Parse(Text("powerIndicator")) > 96);
+		string speed = Text("speed_indicator");
 		Run("Tab 10");
 		Assert.Equal("speed: 1500 m/s", Text("speed_indicator"));
+		Run("-");
+		Assert.Equal(speed, Text("speed_indicator"));
 	}
 
 	[Theory]
@@ -46,7 +50,7 @@ public class GameTests : Play {
 	[InlineData(0, 400, 40001, " 2Out of game boundaries! Turn back! ", 0.2f)]
 	[InlineData(0, 400, -25001, " 2Out of game boundaries! Turn back! ", 0.2f)]
 	[InlineData(-20001, 400, 0, " 3Out of game boundaries! Turn back! ", 0.2f)]
-	[InlineData(0, 37001, 0, " Too high of game boundaries! Turn back! ", 0.6f)]
+	[InlineData(0, 37100, 0, " Too high of game boundaries! Turn back! ", 0.6f)]
 	public void Bounds_PastEachEdgeWarnsReddensAndKillsAfter10s(float x, float y, float z, string warning, float alpha) {
 		Player.transform.position = new Vector3(x, y, z);
 		Run("-");
@@ -59,13 +63,27 @@ public class GameTests : Play {
 	}
 
 	[Fact]
+	public void Bounds_FlyingBackInsideEndsTheWarningAndTheCountdown() {
+		Player.transform.position = new Vector3(25001, 400, 0);
+		Run("- 300");
+		Player.transform.position = new Vector3(24000, 400, 0);
+		Run("- 400");
+		Assert.Equal("X: 24000 Z: 0", Text("player_Coordinates"));
+		Assert.Equal(0, GameObject.Find("Red_Panel").GetComponent<Image>().color.a);
+		Assert.Equal("Main Camera", Enabled.name);
+	}
+
+	[Fact]
 	public void PickUp_LandingOnTheYellowPadBoardsTheClient_AndOneOtherPadTurnsBlue() {
 		GameObject pickup = Pads(Color.yellow).Single();
 		var pad = pickup.transform.position;
 		Assert.Equal($"House name: {pickup.name}\nX: {pad.x}\nHeight: {pad.y}\nZ: {pad.z}", Text("Customer_Coordinates_txt"));
 		Assert.Equal(pad.x, GameObject.FindGameObjectsWithTag("Beam").Single().transform.position.x);
+		Assert.True(Controls.hasLandingPad_Client());
 		LandOn(pickup);
 		Assert.Equal("Right roof. Nice landing!", Text("messageBox"));
+		Host.Frame();
+		Assert.True(Object.FindObjectOfType<SkeletonWalking>().GetComponent<Animator>().GetBool("isWalking"));
 		WaitForBoarding();
 		Assert.Equal("Client has been boarded", Text("messageBox"));
 		Assert.True(Playing("DoorOpen"));
@@ -73,6 +91,14 @@ public class GameTests : Play {
 		GameObject drop = Pads(Color.blue).Single();
 		Assert.Same(drop, Controls.getLanding_Pad());
 		Assert.Equal(drop.transform.position.z, GameObject.FindGameObjectsWithTag("Beam").Single().transform.position.z);
+	}
+
+	[Fact]
+	public void PickUp_LandingTiltedOver10DegreesCrashes() {
+		Player.transform.rotation = Quaternion.Euler(0, 0, 20);
+		LandOn(Pads(Color.yellow).Single());
+		Assert.False(Controller.isLanding());
+		Assert.Equal("Behind Camera", Enabled.name);
 	}
 
 	[Fact]
@@ -121,7 +147,10 @@ public class GameTests : Play {
 		Assert.True(Playing("Crash"));
 		Assert.NotNull(GameObject.Find("Exploson1(Clone)"));
 		Assert.Equal(reputation, Controls.getReputation_points());
-		Run("- 400");
+		for (int i = 0; i < 400 && !Log.ToString().Contains("Game overiiiiiiiii"); i++)
+			Host.Frame();
+		Assert.True(ship != null);
+		Run("- 65");
 		Assert.True(ship == null);
 		Assert.Equal("Let's GO!!!", Text("messageBox"));
 	}
@@ -274,9 +303,19 @@ public class GameTests : Play {
 	}
 
 	[Fact]
-	public void Ball_MovesLeftToTheClampAndLogsHittingSkydrape() {
+	public void Ball_MovesLeftToTheClampAndBouncesBack_ResetsBelowY20_AndLogsHittingSkydrape() {
+		Transform ball = GameObject.Find("Ball").transform;
 		Run("- 60");
-		Assert.Equal(20, GameObject.Find("Ball").transform.position.x);
+		float x = ball.position.x;
+		Host.Frame();
+		Assert.Equal(x + 140 / 60f, ball.position.x, 3);
 		Assert.Contains("Colliding skydrape", Log.ToString());
+		Run("- 60");
+		x = ball.position.x;
+		Host.Frame();
+		Assert.Equal(x - 140 / 60f, ball.position.x, 3);
+		ball.position = new Vector3(x, 10, ball.position.z);
+		Host.Frame();
+		Assert.Equal(900, ball.position.y);
 	}
 }

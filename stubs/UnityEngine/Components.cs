@@ -89,6 +89,7 @@ namespace UnityEngine {
 	public class Animator : Behaviour {
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void SetBool(string name, bool value) => bools[name] = value;
+		public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
 	}
 
 	public class AudioClip : Object {
