@@ -798,7 +798,7 @@ public class PlayerController : MonoBehaviour
             }
             speed = 0;
             Vector3 location = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-            Quaternion rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
+            Quaternion rotation = transform.rotation;
             GameObject explosion = Instantiate(explosonPrefab, location, rotation);
             FindObjectOfType<AudioManager>().Play("Crash");
 

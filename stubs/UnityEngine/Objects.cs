@@ -86,17 +86,19 @@ namespace UnityEngine {
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 
-		/// <summary>Setting it keeps the world position and rotation, as Unity does.</summary>
+		/// <summary>Setting it keeps the world position, rotation and scale (axis by axis), as Unity does.</summary>
 		public Transform parent {
 			get => parentTransform;
 			set {
-				Vector3 p = position;
+				Vector3 p = position, s = lossyScale;
 				Quaternion r = rotation;
 				Detach();
 				parentTransform = value;
 				value?.children.Add(this);
 				position = p;
 				rotation = r;
+				Vector3 under = value == null ? Vector3.one : value.lossyScale;
+				localScale = new Vector3(s.x / under.x, s.y / under.y, s.z / under.z);
 			}
 		}
 		internal void Detach() => parentTransform?.children.Remove(this);
