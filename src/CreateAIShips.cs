@@ -30,7 +30,7 @@ public class CreateAIShips : MonoBehaviour {
 			// One ship every 'seconds' seconds, loaded from the Resources prefab "Ai Ship", after
 			// which the timer restarts at zero.
 			if (timer >= seconds) {
-				Instantiate ((GameObject)Resources.Load ("Ai Ship") as GameObject, transform.position, transform.rotation);
+				Instantiate (Resources.Load ("Ai Ship") as GameObject, transform.position, transform.rotation);
 				timer = 0.0f;
 			}
 		}

@@ -13,7 +13,7 @@ public class DrawLines : MonoBehaviour {
 
     void Start()
     {
-        GameObject cld = Instantiate(lineGeneratorPrefab) as GameObject;
+        GameObject cld = Instantiate(lineGeneratorPrefab);
         lRend = cld.GetComponent<LineRenderer>();
 		offset = new Vector3(player.transform.position.x,player.transform.position.y +3,player.transform.position.z);
     }
