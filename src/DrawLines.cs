@@ -49,8 +49,6 @@ public class DrawLines : MonoBehaviour {
             Vector3 v3_center = new Vector3(Screen.width, Screen.height, 0) / 2;
             viewportpoint -= v3_center;
 
-			float angle = Mathf.Atan2(viewportpoint.y,viewportpoint.x);
-
 			if (Vector3.Distance(player.transform.position,lRend.GetPosition(1)) < 500) {
 				lRend.enabled = false;
 				return;

@@ -162,7 +162,6 @@ public class GameController : MonoBehaviour {
 			Destroy (client_prefab);
 		}
 
-		GameObject player = GameObject.Find ("PlayerShip");
 		Debug.Log ("clientDestination red");
 		setRoofColor(landingPad_current, Color.red);
 

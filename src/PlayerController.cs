@@ -102,8 +102,7 @@ public class PlayerController : MonoBehaviour
         //Assigning the objects
         // Setting up critical tmp
         this.reputation_points_TMP.SetText(gameController.getReputation_points() + "");
-        GameObject tmp_red_panel = GameObject.Find("Red_Panel");
-        panel = tmp_red_panel.GetComponent<Image>();
+        panel = GameObject.Find("Red_Panel").GetComponent<Image>();
 
         //null checks
         checkNull(this.powerIndicator_TMP, 1);
@@ -797,9 +796,7 @@ public class PlayerController : MonoBehaviour
                 FindObjectOfType<GameManager>().EndGame();
             }
             speed = 0;
-            Vector3 location = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-            Quaternion rotation = transform.rotation;
-            GameObject explosion = Instantiate(explosonPrefab, location, rotation);
+            Instantiate(explosonPrefab, transform.position, transform.rotation);
             FindObjectOfType<AudioManager>().Play("Crash");
 
         }
