@@ -13,8 +13,8 @@ public class DrawLines : MonoBehaviour {
 
     void Start()
     {
-        GameObject cld = Instantiate(lineGeneratorPrefab);
-        lRend = cld.GetComponent<LineRenderer>();
+        GameObject lineGenerator = Instantiate(lineGeneratorPrefab);
+        lRend = lineGenerator.GetComponent<LineRenderer>();
 		offset = new Vector3(player.transform.position.x,player.transform.position.y +3,player.transform.position.z);
     }
 
@@ -30,24 +30,24 @@ public class DrawLines : MonoBehaviour {
     void Update()
     {
 			setPoint2(FindObjectOfType<GameController>().getLanding_Pad().transform.position);
-			// Despite the name this holds screen pixels, so it is checked against Screen.width and
-			// Screen.height. z is depth in front of the camera.
-			Vector3 viewportpoint = Camera.main.WorldToScreenPoint(lRend.GetPosition(1));
-//          if on screen (x = 0-1 viewpoint, y = 0-1 and z inside the screen("-" outside)
-        if (viewportpoint.z>0 &&  viewportpoint.x>0 && viewportpoint.x <Screen.width && viewportpoint.y >0 && viewportpoint.y<Screen.height) {
+			// Screen pixels, so it is checked against Screen.width and Screen.height. z is depth in
+			// front of the camera.
+			Vector3 screenPoint = Camera.main.WorldToScreenPoint(lRend.GetPosition(1));
+//          if on screen (x and y within the screen and z in front of the camera ("-" behind it)
+        if (screenPoint.z>0 &&  screenPoint.x>0 && screenPoint.x <Screen.width && screenPoint.y >0 && screenPoint.y<Screen.height) {
 			lRend.enabled = false;
         } else
         {
 //          if behing the camera than we want the point infront of it
-            if (viewportpoint.z < 0) {
+            if (screenPoint.z < 0) {
                 // A point behind the camera is mirrored so its direction reads as if it were in
                 // front.
-                viewportpoint *= -1;
+                screenPoint *= -1;
             }
 
 //          tranform the x and y to makes sure there within the screen space 
             Vector3 v3_center = new Vector3(Screen.width, Screen.height, 0) / 2;
-            viewportpoint -= v3_center;
+            screenPoint -= v3_center;
 
 			if (Vector3.Distance(player.transform.position,lRend.GetPosition(1)) < 500) {
 				lRend.enabled = false;

@@ -116,9 +116,9 @@ public class GameController : MonoBehaviour {
 
 
 			// Removes every Beam-tagged object before the new beam is spawned.
-			GameObject[] client_prefabs = GameObject.FindGameObjectsWithTag("Beam");
-			foreach (GameObject client_prefab in client_prefabs) {
-				Destroy (client_prefab);
+			GameObject[] beams = GameObject.FindGameObjectsWithTag("Beam");
+			foreach (GameObject beam in beams) {
+				Destroy (beam);
 			}
 			GameObject go_client_beam = Resources.Load ("Client_Beam") as GameObject;
 			// Pad y plus half its bounds height, e.g. a pad at y 500 with height 20 gives 510.
@@ -157,9 +157,9 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	public void clientDestination() {
 		Debug.Log ("clientDestination");
-		GameObject[] client_prefabs = GameObject.FindGameObjectsWithTag("Beam");
-		foreach (GameObject client_prefab in client_prefabs) {
-			Destroy (client_prefab);
+		GameObject[] beams = GameObject.FindGameObjectsWithTag("Beam");
+		foreach (GameObject beam in beams) {
+			Destroy (beam);
 		}
 
 		Debug.Log ("clientDestination red");

@@ -109,8 +109,8 @@ public class ShipEngine : MonoBehaviour
     private void ApplyPitch()
     {
         Vector3 relativeVector = transform.InverseTransformPoint(nodes[currentNode].position);
-        float newSteer = (relativeVector.y / relativeVector.magnitude) * maxSteerAngel;
-        transform.Rotate(Vector3.down * newSteer * Time.deltaTime);
+        float newPitch = (relativeVector.y / relativeVector.magnitude) * maxSteerAngel;
+        transform.Rotate(Vector3.down * newPitch * Time.deltaTime);
     }
     /** Ossolete function to detcet CPU object getting into CPU Vehicle */
     private void OnTriggerEnter(Collider other)
