@@ -580,43 +580,40 @@ public class PlayerController : MonoBehaviour
     void gameInbounds()
     {
 
-        // Checked every frame, so flying back inside ends turnBack and its countdown.
+        //basic check for x +
+        if (transform.position.x >= 25000)
         {
-            //basic check for x +
-            if (transform.position.x >= 25000)
-            {
-                player_Coordinates_TMP.SetText(" 1Out of game boundaries! Turn back! " + playerPosition());
-                TurnBackOn();
-                turnPanelRed(0.2f);
-            }
-            //basic check for z > 40 OR < -25
-            else if (transform.position.z >= 40000 | transform.position.z <= -25000)
-            {
-                player_Coordinates_TMP.SetText(" 2Out of game boundaries! Turn back! " + playerPosition());
-                TurnBackOn();
-                turnPanelRed(0.2f);
-            }
-            //basic check for x -
-            else if (transform.position.x <= -20000)
-            {
-                player_Coordinates_TMP.SetText(" 3Out of game boundaries! Turn back! " + playerPosition());
-                TurnBackOn();
-                turnPanelRed(0.2f);
-            }
-            //basic check for y +
-            else if (transform.position.y >= 37000)
-            {
-                player_Coordinates_TMP.SetText(" Too high of game boundaries! Turn back! " + playerPosition());
-                turnPanelRed(0.6f);
-                TurnBackOn();
-            }
-            else
-            {
+            player_Coordinates_TMP.SetText(" 1Out of game boundaries! Turn back! " + playerPosition());
+            TurnBackOn();
+            turnPanelRed(0.2f);
+        }
+        //basic check for z > 40 OR < -25
+        else if (transform.position.z >= 40000 | transform.position.z <= -25000)
+        {
+            player_Coordinates_TMP.SetText(" 2Out of game boundaries! Turn back! " + playerPosition());
+            TurnBackOn();
+            turnPanelRed(0.2f);
+        }
+        //basic check for x -
+        else if (transform.position.x <= -20000)
+        {
+            player_Coordinates_TMP.SetText(" 3Out of game boundaries! Turn back! " + playerPosition());
+            TurnBackOn();
+            turnPanelRed(0.2f);
+        }
+        //basic check for y +
+        else if (transform.position.y >= 37000)
+        {
+            player_Coordinates_TMP.SetText(" Too high of game boundaries! Turn back! " + playerPosition());
+            turnPanelRed(0.6f);
+            TurnBackOn();
+        }
+        else
+        {
 
-                turnBack = false;
-                turnPanelRed(0);
-                player_Coordinates_TMP.SetText(playerPosition());
-            }
+            turnBack = false;
+            turnPanelRed(0);
+            player_Coordinates_TMP.SetText(playerPosition());
         }
 
     }
